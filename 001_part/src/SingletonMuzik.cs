@@ -4,6 +4,7 @@ using UnityEngine;
 [Serializable]
 public partial class SingletonMuzik : MonoBehaviour
 {
+    public static SingletonMuzik obje;
     public virtual void Awake()
     {
         // The UnityEngine.Object cast makes a destroyed instance compare equal to null, so it gets
