@@ -204,7 +204,7 @@ namespace UnityEngine
         }
 
         static bool Calisir(MonoBehaviour m) => !m.yok && m.enabled && m.gameObject.active;
-        static List<MonoBehaviour> Davranislar() => nesneler.Where(g => g.active).SelectMany(g => g.bilesenler.OfType<MonoBehaviour>()).Where(Calisir).ToList();
+        static List<MonoBehaviour> Davranislar() => nesneler.SelectMany(g => g.bilesenler.OfType<MonoBehaviour>()).Where(Calisir).ToList();
 
         public static void Kare(float dt)
         {
