@@ -7,14 +7,13 @@ public partial class SingletonMuzik : MonoBehaviour
     public static SingletonMuzik obje;
     public virtual void Awake()
     {
-        // The UnityEngine.Object cast makes a destroyed instance compare equal to null, so it gets
-        // replaced.
-        if ((UnityEngine.Object) obje == (UnityEngine.Object) null)
+        // Unity's == makes a destroyed instance compare equal to null, so it gets replaced.
+        if (obje == null)
         {
             obje = this;
-            DontDestroyOnLoad((UnityEngine.Object) this);
+            DontDestroyOnLoad(this);
         }
-        else if ((UnityEngine.Object) this != (UnityEngine.Object) obje) Destroy((UnityEngine.Object) gameObject);
+        else if (this != obje) Destroy(gameObject);
     }
     public virtual void Main()
     {

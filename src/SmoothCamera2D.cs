@@ -12,12 +12,8 @@ public class SmoothCamera2D : MonoBehaviour {
         {
             Vector3 point = camera.WorldToViewportPoint(target.position);
             Vector3 delta = target.position;
-            Vector3 deltaReal = delta;
-            Vector3 nux = transform.position;
-            Vector3 dux = deltaReal;
             // Keeps the camera's own height, so only horizontal position follows the target.
-            dux.y = nux.y;
-            delta = dux; 
+            delta.y = transform.position.y;
             // The offset is measured from the world point at the viewport centre, at the target's
             // depth.
             Vector3 destination = transform.position + (delta - camera.ViewportToWorldPoint(new Vector3(0.5f, 0.5f, point.z)));
