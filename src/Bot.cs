@@ -22,7 +22,7 @@ public class Bot : MonoBehaviour
 		
 	public NetworkView nt;
 		
-	Vector3 sz;
+	Vector3 konum;
 	
 	int sd;
 	
@@ -34,16 +34,16 @@ public class Bot : MonoBehaviour
 				if(ilkkarakter)
 				{
 				
-				sz = gameObject.transform.position;
-				sz.y = -3.4f;
-				gameObject.transform.position = sz;
+				konum = gameObject.transform.position;
+				konum.y = -3.4f;
+				gameObject.transform.position = konum;
 				}
 				
 				if(!ilkkarakter)
 				{
-				sz = gameObject.transform.position;
-				sz.y = 2;
-				gameObject.transform.position = sz;
+				konum = gameObject.transform.position;
+				konum.y = 2;
+				gameObject.transform.position = konum;
 				}
 				
 				StartCoroutine("art");

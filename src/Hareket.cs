@@ -22,7 +22,7 @@ public class Hareket : MonoBehaviour
 		
 	public NetworkView nt;
 		
-		Vector3 sz;
+		Vector3 konum;
 	// Use this for initialization
 	void Start () 
 	{
@@ -36,16 +36,16 @@ public class Hareket : MonoBehaviour
 				if(ilkkarakter)
 				{
 				
-				sz = gameObject.transform.position;
-				sz.y = -3.4f;
-				gameObject.transform.position = sz;
+				konum = gameObject.transform.position;
+				konum.y = -3.4f;
+				gameObject.transform.position = konum;
 				}
 				
 				if(!ilkkarakter)
 				{
-				sz = gameObject.transform.position;
-				sz.y = 2;
-				gameObject.transform.position = sz;
+				konum = gameObject.transform.position;
+				konum.y = 2;
+				gameObject.transform.position = konum;
 				}
 	}
 	
@@ -135,9 +135,9 @@ public class Hareket : MonoBehaviour
 	
 	public void hizlan2(){
 	// Costs 200 from the stored "skill" balance. The balance can go below zero.
-	int cx = PlayerPrefs.GetInt("skill");
-	cx-=200;
-	PlayerPrefs.SetInt("skill",cx);
+	int skill = PlayerPrefs.GetInt("skill");
+	skill-=200;
+	PlayerPrefs.SetInt("skill",skill);
 			// +5 for 3 s. yavasla takes the same 5 back.
 			speedz += 5;
 		particle.active = true;

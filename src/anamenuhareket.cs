@@ -16,18 +16,18 @@ int yon;
 	if(yon==0)
 	{
 	rigidbody2D.velocity = new Vector2(1,0);
-	Vector3 s = gameObject.transform.localScale;
-	s.x = 0.6121985f;
-	gameObject.transform.localScale = s;
+	Vector3 olcek = gameObject.transform.localScale;
+	olcek.x = 0.6121985f;
+	gameObject.transform.localScale = olcek;
 	}
 	
 	if(yon==1)
 	{
 	rigidbody2D.velocity = new Vector2(-1,0);
-		Vector3 s = gameObject.transform.localScale;
+		Vector3 olcek = gameObject.transform.localScale;
 	// The negative x scale mirrors the sprite while it walks left.
-	s.x = -0.6121985f;
-	gameObject.transform.localScale = s;
+	olcek.x = -0.6121985f;
+	gameObject.transform.localScale = olcek;
 	}
 	}
 	

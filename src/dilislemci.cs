@@ -67,12 +67,12 @@ public Text hatatext;
 	
 	}
 	
-	public void toggledegis(GameObject s)
+	public void toggledegis(GameObject toggle)
 	{
 	
 	// An on toggle selects create room and an off toggle selects join. The label and durum change
 	// together.
-	if(s.GetComponent<Toggle>().isOn)
+	if(toggle.GetComponent<Toggle>().isOn)
 	{
 	
 	if(PlayerPrefs.GetInt("dil")==1){
@@ -86,7 +86,7 @@ public Text hatatext;
 	}
 		}
 		
-		if(!s.GetComponent<Toggle>().isOn)
+		if(!toggle.GetComponent<Toggle>().isOn)
 	{
 	if(PlayerPrefs.GetInt("dil")==1){
 	okt.text = "Odaya Gir";

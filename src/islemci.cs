@@ -20,8 +20,8 @@ public class islemci : MonoBehaviour
 		if(PlayerPrefs.GetInt("botvarmi") == 1)
 		{
 		// The bot is created with a plain local Instantiate, only on the server.
-		GameObject sd = Instantiate(player2,sp1.position,Quaternion.identity) as GameObject;
-		sd.GetComponent<Bot>().enabled = true;
+		GameObject bot = Instantiate(player2,sp1.position,Quaternion.identity) as GameObject;
+		bot.GetComponent<Bot>().enabled = true;
 		// The flag is cleared so the next match has no bot unless it is set again.
 		PlayerPrefs.SetInt("botvarmi",0);
 		}

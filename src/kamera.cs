@@ -45,9 +45,9 @@ public string ss;
 				
 		Debug.Log("kontrol çalıştı");
 			// Each call adds 2 to the stored "skill" balance.
-			int dz = PlayerPrefs.GetInt("skill");
-			dz+= 2;
-				PlayerPrefs.SetInt("skill",dz);
+			int skill = PlayerPrefs.GetInt("skill");
+			skill+= 2;
+				PlayerPrefs.SetInt("skill",skill);
 			
 			ss = GameObject.Find("islem").GetComponent<oyunislemci>().kazanan;
 			zs = ben.gameObject.name;

@@ -18,7 +18,7 @@ public class kosu : MonoBehaviour
         // Replaces any assigned s with the image's current sprite, so blinking alternates between
         // the starting sprite and ss.
         s = GetComponent<Image>().sprite;
-        StartCoroutine("sz");
+        StartCoroutine("yanipson");
         if (ziplami) 
         {
             // Only dil values 1 and 2 set a label; any other, including the unset default 0,
@@ -48,9 +48,9 @@ public class kosu : MonoBehaviour
             if (ikincimi==true && PlayerPrefs.GetInt("skill")<200)
             {
                 GetComponent<Button>().interactable=false;
-                Color bas=skillinki.GetComponent<Image>().color;
-                bas.a=0.5f;
-                skillinki.GetComponent<Image>().color=bas;
+                Color renk=skillinki.GetComponent<Image>().color;
+                renk.a=0.5f;
+                skillinki.GetComponent<Image>().color=renk;
             }
         }
     }
@@ -63,12 +63,12 @@ public class kosu : MonoBehaviour
         if (ikincimi==true && PlayerPrefs.GetInt("skill")<200)
         {
             GetComponent<Button>().interactable=false;
-            Color bas=skillinki.GetComponent<Image>().color;
-            bas.a=0.5f;
-            skillinki.GetComponent<Image>().color=bas;
+            Color renk=skillinki.GetComponent<Image>().color;
+            renk.a=0.5f;
+            skillinki.GetComponent<Image>().color=renk;
         }
     }
-    IEnumerator sz () 
+    IEnumerator yanipson () 
     {
         yield return new WaitForSeconds(0.5f);
         switch(i) 
@@ -83,6 +83,6 @@ public class kosu : MonoBehaviour
                 break;
         }
         // Restarts itself, swapping sprites every half second while this object stays active.
-        StartCoroutine("sz");
+        StartCoroutine("yanipson");
     }
 }
