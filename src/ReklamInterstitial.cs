@@ -23,7 +23,7 @@ PlayerPrefs.SetFloat("say",say);
 
         //yeni bir reklam objesi oluştur. 
 
-        reklamObjesi.AdClosed += new System.EventHandler<System.EventArgs>(YeniReklamAl);
+        reklamObjesi.AdClosed += YeniReklamAl;
         //reklam kapandığı zaman Yenireklamal fonksiyonunu çağır.
 
         YeniReklamAl(null, null); //YeniReklamAl fonksiyonunu çağır.
